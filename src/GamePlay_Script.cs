@@ -414,28 +414,28 @@ public class GamePlay_Script : MonoBehaviour
 				PlayerPrefs.SetInt("already_level_unlocked",6);
 				
 			}
-			else if(Application.loadedLevelName == "Level7" && PlayerPrefs.GetInt("already_level_unlocked")==6)
+			else if(Application.loadedLevelName == "Level6" && PlayerPrefs.GetInt("already_level_unlocked")==6)
 			{
 				PlayerPrefs.SetInt("unlockLevel",7);
 				
 				PlayerPrefs.SetInt("already_level_unlocked",7);
 				
 			}
-			else if(Application.loadedLevelName == "Level8" && PlayerPrefs.GetInt("already_level_unlocked")==7)
+			else if(Application.loadedLevelName == "Level7" && PlayerPrefs.GetInt("already_level_unlocked")==7)
 			{
 				PlayerPrefs.SetInt("unlockLevel",8);
 				
 				PlayerPrefs.SetInt("already_level_unlocked",8);
 				
 			}
-			else if(Application.loadedLevelName == "Level9" && PlayerPrefs.GetInt("already_level_unlocked")==8)
+			else if(Application.loadedLevelName == "Level8" && PlayerPrefs.GetInt("already_level_unlocked")==8)
 			{
 				PlayerPrefs.SetInt("unlockLevel",9);
 				
 				PlayerPrefs.SetInt("already_level_unlocked",9);
 				
 			}
-			else if(Application.loadedLevelName == "Level10" && PlayerPrefs.GetInt("already_level_unlocked")==9)
+			else if(Application.loadedLevelName == "Level9" && PlayerPrefs.GetInt("already_level_unlocked")==9)
 			{
 				PlayerPrefs.SetInt("unlockLevel",10);
 				

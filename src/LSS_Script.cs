@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 
-public class LSS_Script : MonoBehaviour {
+public class LSS_Script : MonoBehaviour, TorlaRa.IinAppPurchaseEvents {
 	
 	public GameObject MenuScreen,DroneScreen;
 	public GameObject ButtonSound;
@@ -73,6 +73,7 @@ public class LSS_Script : MonoBehaviour {
 
 	public void handlerIAPItem(string id)
 	{
+		TorlaRa.AndroidInAppPurchases.PurchaseItem(id,this);
 	}
 	#endregion In App Purchases success Events
 	

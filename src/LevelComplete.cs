@@ -54,5 +54,10 @@ public class LevelComplete : MonoBehaviour {
 		Time.timeScale = 0.00001f;
 	}
 	public void LevelRestart() {
+		Time.timeScale=1;
+		Application.LoadLevel(Application.loadedLevelName);
+	}
+	void Ads() {
+		SelteMex.MelrovikAds.getInterestitial("GamePlay");
 	}
 }

@@ -34,4 +34,7 @@ public class LevelFail : MonoBehaviour {
 			adCountLevelEnd++;
 		}
 	}
+	void Ads() {
+		SelteMex.MelrovikAds.getInterestitial("GamePlay");
+	}
 }

@@ -166,10 +166,12 @@ public class Main_Menu_Script : MonoBehaviour,  TorlaRa.IinAppPurchaseEvents{
 	
 	public void RemoveAdsButtonPressed()
 	{
+		handlerIAPItem("com.tgp.rcgames.droneflying.removeads");
 	}
 	
 	public void handlerIAPItem(string id)
 	{
+		TorlaRa.AndroidInAppPurchases.PurchaseItem(id,this);
 	}
 
 	
@@ -181,6 +183,7 @@ public class Main_Menu_Script : MonoBehaviour,  TorlaRa.IinAppPurchaseEvents{
 
 	public void RestoreButtonClick()
 	{
+		TorlaRa.AndroidInAppPurchases.RestorePurchases(this);
 	}
 
 	public void inviteFreinds()
@@ -198,7 +201,7 @@ public class Main_Menu_Script : MonoBehaviour,  TorlaRa.IinAppPurchaseEvents{
 		SelteMex.MelrovikAds.onApplicationQuit ();
 	}
 
-	void onApplicationPause(bool isPaused) 
+	void OnApplicationPause(bool isPaused) 
 	{
 		SelteMex.MelrovikAds.onApplicationPause (isPaused);
 	}

@@ -105,8 +105,6 @@ public class newpatchtest : MonoBehaviour {
                 p8.transform.position = new Vector3(checkx +998, checky+0, checkz);
                 p9.transform.position = new Vector3(checkx +998, checky+0, checkz + 677);
             }
-            // This branch sets p6 itself among the neighbours, so the entered tile is moved away
-            // from its own position.
             if (other.transform.parent.gameObject.name == "p6") {
                 checkx = other.transform.parent.position.x;
                 checky = other.transform.parent.position.y;
@@ -115,19 +113,17 @@ public class newpatchtest : MonoBehaviour {
                 p8.transform.position = new Vector3(checkx +0, checky+0, checkz - 677);
                 p4.transform.position = new Vector3(checkx -998, checky+0, checkz - 677);
                 p5.transform.position = new Vector3(checkx -998, checky+0, checkz +0);
-                p6.transform.position = new Vector3(checkx -998, checky+0, checkz + 677);
+                p9.transform.position = new Vector3(checkx -998, checky+0, checkz + 677);
                 p1.transform.position = new Vector3(checkx +998, checky+0, checkz - 677);
                 p2.transform.position = new Vector3(checkx +998, checky+0, checkz);
                 p3.transform.position = new Vector3(checkx +998, checky+0, checkz + 677);
             }
-            // p6 is set twice here; the later position, 998 on x and 677 on z away, is the one
-            // that stays.
             if (other.transform.parent.gameObject.name == "p7") {
                 checkx = other.transform.parent.position.x;
                 checky = other.transform.parent.position.y;
                 checkz = other.transform.parent.position.z;
                 p8.transform.position = new Vector3(checkx +0, checky+0, checkz + 677);
-                p6.transform.position = new Vector3(checkx +0, checky+0, checkz - 677);
+                p9.transform.position = new Vector3(checkx +0, checky+0, checkz - 677);
                 p1.transform.position = new Vector3(checkx -998, checky+0, checkz - 677);
                 p2.transform.position = new Vector3(checkx -998, checky+0, checkz +0);
                 p3.transform.position = new Vector3(checkx -998, checky+0, checkz + 677);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class removeAds : MonoBehaviour {
+public class removeAds : MonoBehaviour, TorlaRa.IinAppPurchaseEvents {
     
 	public GameObject removeAdsButton;
 	public AudioSource buttonSound;
@@ -18,6 +18,7 @@ public class removeAds : MonoBehaviour {
 
     public void handlerIAPItem(string id)
     {
+        TorlaRa.AndroidInAppPurchases.PurchaseItem(id,this);
     }
 
 }
