@@ -47,7 +47,7 @@ public class LevelComplete : MonoBehaviour {
 		// The static counter survives scene reloads, so the ad runs on every second level end: the
 		// 1st, 3rd, 5th and so on.
 		if (adCountLevelEnd % 2 == 0) {
-			Invoke ("Ads",1);
+			Ads();
 		}
 		adCountLevelEnd++;
 		// A near-zero timeScale rather than 0 keeps scaled time advancing, just barely.
