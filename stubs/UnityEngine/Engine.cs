@@ -60,7 +60,7 @@ namespace UnityEngine
 			Time.Advance(length);
 			foreach (Behaviour b in Behaviours())
 				if (!b.started && b.enabled && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start", null); }
-			while (fixedTime + Time.fixedDeltaTime <= Time.timeAsDouble + 1e-9)
+			while (fixedTime + Time.fixedDeltaTime <= Time.timeAsDouble + 1e-5)
 			{
 				fixedTime += Time.fixedDeltaTime;
 				float frameDelta = Time.deltaTime;
@@ -73,7 +73,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray()) if (!c.done && c.Due()) Step(c);
 			coroutines.RemoveAll(c => c.done);
 			foreach (Pending p in invokes.ToArray())
-				if (p.due <= Time.timeAsDouble + 1e-9) { invokes.Remove(p); if (p.owner != null) Call(p.owner, p.method, null); }
+				if (p.due <= Time.timeAsDouble + 1e-5) { invokes.Remove(p); if (p.owner != null) Call(p.owner, p.method, null); }
 			Input.EndFrame();
 			foreach (Object o in destroyQueue.ToArray()) DestroyNow(o);
 			destroyQueue.Clear();
@@ -220,7 +220,7 @@ namespace UnityEngine
 		internal bool Due()
 		{
 			if (waitFor != null) return waitFor.done;
-			return Engine.frame >= resumeFrame && Time.timeAsDouble + 1e-9 >= resumeAt;
+			return Engine.frame >= resumeFrame && Time.timeAsDouble + 1e-5 >= resumeAt;
 		}
 	}
 
