@@ -605,7 +605,7 @@ public class accelerometer : MonoBehaviour {
 					
 				}
 				
-				else if(CnControls.CnInputManager.GetAxis("Horizontal") > -1)
+				else if(CnControls.CnInputManager.GetAxis("Horizontal") >= -1)
 				{
 					
 					if(RotationZ <60)
@@ -772,7 +772,7 @@ public class accelerometer : MonoBehaviour {
 					
 				}
 				
-				else if(CnControls.CnInputManager.GetAxis("Horizontal") < 1)
+				else if(CnControls.CnInputManager.GetAxis("Horizontal") <= 1)
 				{
 					
 					if(RotationZ > -60 )

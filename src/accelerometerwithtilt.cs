@@ -597,7 +597,7 @@ public class accelerometerwithtilt : MonoBehaviour {
                     transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + (TurnVal), RotationZ);
                    
                 }
-                else if (Input.acceleration.x > -1)
+                else if (Input.acceleration.x >= -1)
                 {
 
                     // In the strongest band the bank only rises, stopping near 60.
@@ -763,7 +763,7 @@ public class accelerometerwithtilt : MonoBehaviour {
                         transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + (TurnVal), RotationZ);
 
                     }
-                    else if (Input.acceleration.x < 1)
+                    else if (Input.acceleration.x <= 1)
                     {
 
                         if (RotationZ > -60)

@@ -150,11 +150,11 @@ public class FlightTests : World
 		Assert.True(climbed > 20 && car.transform.position.z > 0);
 		Engine.Run(40f);
 		Assert.InRange(car.transform.position.y, 50f, craft.EffectiveHeight);
-		Input.SetAxis("Horizontal", -0.7f);
+		Input.SetAxis("Horizontal", -1f);
 		Engine.Frames(20);
 		Assert.True(craft.RotationZ > 30 && craft.TurnVal < -1.5f);
 		Assert.InRange(car.transform.eulerAngles.y, 180f, 359f);
-		Input.SetAxis("Horizontal", 0.7f);
+		Input.SetAxis("Horizontal", 1f);
 		Engine.Frames(60);
 		Assert.True(craft.RotationZ < -30 && craft.TurnVal > 1.5f);
 	}
@@ -215,9 +215,12 @@ public class FlightTests : World
 		Engine.Run(10f);
 		Assert.True(car.transform.position.y > 20);
 		Input.SetAxis("Horizontal", 0.7f);
-		Input.acceleration = new Vector3(-0.7f, 0, 0);
+		Input.acceleration = new Vector3(-1f, 0, 0);
 		Engine.Frames(20);
 		Assert.True(craft.RotationZ > 30 && craft.TurnVal < -1.5f);
+		Input.acceleration = new Vector3(1f, 0, 0);
+		Engine.Frames(60);
+		Assert.True(craft.RotationZ < -30 && craft.TurnVal > 1.5f);
 	}
 
 	[Fact]
