@@ -14,7 +14,9 @@ public class FlightTests : World
 		craft.RaceButton = Make("race", ui, false); craft.BrakeButton = Make("brake", ui, false);
 		craft.PauseButton = Make("pause", ui, false); craft.SwitchCamButton = Make("camera", ui, false);
 		craft.NosParticle = Make("nos", ui, false); craft.Throttle = Make("throttle", ui, false);
-		craft.UpDownSlider = With<Slider>("slider", ui);
+		Slider slider = With<Slider>("slider", ui);
+		craft.UpDownSlider = slider;
+		slider.onValueChanged.AddListener(v => craft.SliderValChange());
 		craft.TurnFactor = 2; craft.maxTurnLean = 10; craft.maxTilt = 5; craft.LerpTime = 0.1f;
 		craft.moving_velocity = 10; craft.ResetValue = 0.3f; craft.newforwardForce = 0.1f;
 	}
@@ -184,19 +186,23 @@ public class FlightTests : World
 		craft.BrakeButtonPressed();
 		Engine.Run(1.2f);
 		Assert.Equal(50f, craft.movingSpeed);
+		craft.UpDownSlider.value = 0.5f;
+		Engine.Run(1f);
+		Assert.Equal(0f, craft.EngineForce);
 		craft.UpDownSlider.value = -0.5f;
-		craft.SliderValChange();
 		Engine.Run(2f);
 		Assert.Equal(100f, craft.EngineForce);
 		craft.UpDownSlider.value = 1f;
-		craft.SliderValChange();
+		Engine.Frames(10);
 		craft.OnSliderUp();
 		Engine.Frames(3);
 		Assert.Equal(0.1f, craft.UpDownSlider.value, 4);
 		Engine.Frames(1);
 		Assert.Equal(0f, craft.UpDownSlider.value);
-		Engine.Run(3f);
-		Assert.Equal(0f, craft.EngineForce);
+		float held = craft.EngineForce;
+		Engine.Run(1f);
+		Assert.Equal(held, craft.EngineForce);
+		Assert.InRange(held, 80f, 95f);
 		craft.SwitchControls();
 		Assert.True(craft.Throttle.activeSelf);
 		craft.SwitchControls();

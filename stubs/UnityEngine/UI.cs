@@ -21,7 +21,22 @@ namespace UnityEngine.UI
 
 	public class Slider : MonoBehaviour
 	{
-		public float value { get; set; }
+		float current;
+		public SliderEvent onValueChanged = new SliderEvent();
+
+		/// <summary>Raises onValueChanged when the value changes, as the scene's wiring expects.</summary>
+		public float value
+		{
+			get { return current; }
+			set { if (value != current) { current = value; onValueChanged.Invoke(value); } }
+		}
+
+		public class SliderEvent
+		{
+			System.Action<float> listeners;
+			public void AddListener(System.Action<float> call) { listeners += call; }
+			public void Invoke(float value) { if (listeners != null) listeners(value); }
+		}
 	}
 }
 
