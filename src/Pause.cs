@@ -14,7 +14,7 @@ public class Pause : MonoBehaviour {
 		pauseDialogue.SetActive(true);
 		Drone.GetComponent<accelerometer> ().IsOnGround = true;
 		if (PlayerPrefs.GetInt ("removeAds", 0) == 0) {
-			
+			SelteMex.MelrovikAds.getInterestitial("MainMenu");
 		};
 	}
 	public void ResumeButtonClicked() {

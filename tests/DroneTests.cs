@@ -158,8 +158,16 @@ public class DroneTests : World
 		pause.gameObject.SetActive(true);
 		pause.PauseButtonClicked();
 		Assert.True(Time.timeScale < 0.001f && pause.pauseDialogue.activeSelf && pause.Drone.GetComponent<accelerometer>().IsOnGround);
+		Assert.Equal(1, Count("getInterestitial MainMenu"));
 		pause.ResumeButtonClicked();
 		Assert.True(Time.timeScale == 1 && !pause.pauseDialogue.activeSelf && !pause.Drone.GetComponent<accelerometer>().IsOnGround);
+		removeAds remover = Script<removeAds>();
+		remover.removeAdsButton = Make("button");
+		remover.buttonSound = With<AudioSource>("sound");
+		remover.handlerIAPItem("com.tgp.rcgames.droneflying.removeads");
+		TorlaRa.AndroidInAppPurchases.Pay("com.tgp.rcgames.droneflying.removeads");
+		pause.PauseButtonClicked();
+		Assert.Equal(1, Count("getInterestitial MainMenu"));
 	}
 
 	[Fact]
