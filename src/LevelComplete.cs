@@ -31,8 +31,9 @@ public class LevelComplete : MonoBehaviour {
 		}
 	}
 	void ShowLevelComplete(){
-		// Each completion unlocks one more level and adds 12 gems, even when replaying a level.
-		PlayerPrefs.SetInt("UnlockedLevels", PlayerPrefs.GetInt("UnlockedLevels", 1) + 1);
+		// Each completion unlocks one more level, up to the hangar's 12, and adds 12 gems, even
+		// when replaying a level.
+		PlayerPrefs.SetInt("UnlockedLevels", Mathf.Min(PlayerPrefs.GetInt("UnlockedLevels", 1) + 1, 12));
 		PlayerPrefs.SetInt("Gems", PlayerPrefs.GetInt("Gems", 0) + 12);
 		CompleteDialogue.SetActive(true);
 		gameplaySounds.SetActive(false);

@@ -88,6 +88,13 @@ public class DroneTests : World
 		Engine.Frames(1);
 		Assert.True(complete == null);
 		Assert.Equal(1f, Time.timeScale);
+		PlayerPrefs.SetInt("UnlockedLevels", 12);
+		DroneLevel(1);
+		complete.LevelCompleted();
+		Engine.Run(1.05f);
+		Assert.Equal(12, PlayerPrefs.GetInt("UnlockedLevels"));
+		LSS_Script hangar = SelectionTests.OpenHangar();
+		Assert.False(hangar.LevelsLocked[11].activeSelf || hangar.UnlockAllLevelsButton.activeSelf);
 	}
 
 	[Fact]

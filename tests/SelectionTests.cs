@@ -147,9 +147,10 @@ public class SelectionTests : World
 
 	LSS_Script hangar;
 
-	void OpenHangar()
+	/// <summary>Builds and opens the drone hangar as its scene holds it.</summary>
+	internal static LSS_Script OpenHangar()
 	{
-		hangar = Script<LSS_Script>("LSS");
+		LSS_Script hangar = Script<LSS_Script>("LSS");
 		GameObject root = hangar.gameObject;
 		hangar.MenuScreen = Make("menu", root, false);
 		hangar.DroneScreen = Make("drones", root, false);
@@ -171,6 +172,7 @@ public class SelectionTests : World
 		hangar.UnlockAllDronesButton = Make("unlock drones", root);
 		root.SetActive(true);
 		Engine.Frames(1);
+		return hangar;
 	}
 
 	[Fact]
@@ -181,7 +183,7 @@ public class SelectionTests : World
 		PlayerPrefs.SetInt("Drone2", 1);
 		PlayerPrefs.SetInt("BestTime2", 45);
 		PlayerPrefs.SetInt("Gems", 24);
-		OpenHangar();
+		hangar = OpenHangar();
 		Assert.True(hangar.MenuScreen.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("Drone1"));
 		Assert.False(hangar.DronesLocked[0].activeSelf || hangar.DronesLocked[1].activeSelf);
@@ -200,7 +202,7 @@ public class SelectionTests : World
 		PlayerPrefs.SetInt("UnlockedLevels", 12);
 		PlayerPrefs.SetInt("Drone2", 1);
 		PlayerPrefs.SetInt("Drone3", 1);
-		OpenHangar();
+		hangar = OpenHangar();
 		Assert.False(hangar.UnlockAllLevelsButton.activeSelf || hangar.UnlockAllDronesButton.activeSelf);
 		Assert.False(hangar.LevelsLocked[11].activeSelf);
 	}
@@ -208,7 +210,7 @@ public class SelectionTests : World
 	[Fact]
 	public void ChoosingLevelAndDroneLoadsTheDroneLevel()
 	{
-		OpenHangar();
+		hangar = OpenHangar();
 		hangar.PlayClicked();
 		Assert.True(hangar.LS_Screen.activeSelf && !hangar.MenuScreen.activeSelf);
 		hangar.selectLevel(4);
@@ -227,7 +229,7 @@ public class SelectionTests : World
 	[Fact]
 	public void HangarUnlockAllLevelsWaitsForPaymentAndUnlockAllDronesOwnsEveryDrone()
 	{
-		OpenHangar();
+		hangar = OpenHangar();
 		hangar.unlockAllLevelsButtonClicked();
 		Assert.True(Logged("PurchaseItem com.tgp.rcgames.droneflying.unlockalllevels"));
 		Assert.True(hangar.LevelsLocked[5].activeSelf && hangar.UnlockAllLevelsButton.activeSelf);
