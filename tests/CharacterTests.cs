@@ -51,6 +51,15 @@ public class CharacterTests : World
 		Engine.Frames(1);
 		Assert.False(joy.isJoyStickTouched);
 		Assert.Equal(new Vector3(0.1f, 0.2f, 0), stick.transform.position);
+		Input.SetTouches(Finger(600, 100), Finger(85, 100));
+		Engine.Frames(1);
+		Vector3 before = player.position;
+		Input.SetTouches(Finger(600, 100), Finger(150, 200));
+		Engine.Frames(5);
+		Assert.True(joy.isJoyStickTouched);
+		Assert.NotEqual(before, player.position);
+		Input.SetTouches();
+		Engine.Frames(1);
 		joy.isJumping_call_anim();
 		Engine.Frames(1);
 		Assert.True(player.animation.IsPlaying("Jump") && GameObject.Find("Dog_woof").audio.isPlaying);
