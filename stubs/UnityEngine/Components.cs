@@ -68,13 +68,13 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		bool playing;
-		float started;
+		float playedAt;
 		public AudioClip clip { get; set; }
 		public bool loop { get; set; }
 		public float volume { get; set; } = 1;
 		public bool playOnAwake { get; set; } = true;
-		public bool isPlaying { get { return playing && (loop || clip == null || Time.unscaledTime < started + clip.length); } }
-		public void Play() { playing = true; started = Time.unscaledTime; }
+		public bool isPlaying { get { return playing && (loop || clip == null || Time.unscaledTime < playedAt + clip.length); } }
+		public void Play() { playing = true; playedAt = Time.unscaledTime; }
 		public void Stop() { playing = false; }
 	}
 
