@@ -145,8 +145,6 @@ public class SelectionTests : World
 		Assert.False(selection.unlockAllButton.activeSelf);
 	}
 
-	LSS_Script hangar;
-
 	/// <summary>Builds and opens the drone hangar as its scene holds it.</summary>
 	internal static LSS_Script OpenHangar()
 	{
@@ -183,7 +181,7 @@ public class SelectionTests : World
 		PlayerPrefs.SetInt("Drone2", 1);
 		PlayerPrefs.SetInt("BestTime2", 45);
 		PlayerPrefs.SetInt("Gems", 24);
-		hangar = OpenHangar();
+		LSS_Script hangar = OpenHangar();
 		Assert.True(hangar.MenuScreen.activeSelf);
 		Assert.Equal(1, PlayerPrefs.GetInt("Drone1"));
 		Assert.False(hangar.DronesLocked[0].activeSelf || hangar.DronesLocked[1].activeSelf);
@@ -202,7 +200,7 @@ public class SelectionTests : World
 		PlayerPrefs.SetInt("UnlockedLevels", 12);
 		PlayerPrefs.SetInt("Drone2", 1);
 		PlayerPrefs.SetInt("Drone3", 1);
-		hangar = OpenHangar();
+		LSS_Script hangar = OpenHangar();
 		Assert.False(hangar.UnlockAllLevelsButton.activeSelf || hangar.UnlockAllDronesButton.activeSelf);
 		Assert.False(hangar.LevelsLocked[11].activeSelf);
 	}
@@ -210,7 +208,7 @@ public class SelectionTests : World
 	[Fact]
 	public void ChoosingLevelAndDroneLoadsTheDroneLevel()
 	{
-		hangar = OpenHangar();
+		LSS_Script hangar = OpenHangar();
 		hangar.PlayClicked();
 		Assert.True(hangar.LS_Screen.activeSelf && !hangar.MenuScreen.activeSelf);
 		hangar.selectLevel(4);
@@ -229,7 +227,7 @@ public class SelectionTests : World
 	[Fact]
 	public void HangarUnlockAllLevelsWaitsForPaymentAndUnlockAllDronesOwnsEveryDrone()
 	{
-		hangar = OpenHangar();
+		LSS_Script hangar = OpenHangar();
 		hangar.unlockAllLevelsButtonClicked();
 		Assert.True(Logged("PurchaseItem com.tgp.rcgames.droneflying.unlockalllevels"));
 		Assert.True(hangar.LevelsLocked[5].activeSelf && hangar.UnlockAllLevelsButton.activeSelf);
