@@ -93,7 +93,7 @@ public class GamePlay_Script : MonoBehaviour
 
 	void Update ()
 	{
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape) && !loading_screen.activeSelf)
 		{
 			pause_game_play();
 		}

@@ -43,6 +43,9 @@ public class LevelTests : World
 		Assert.Equal(1f, Time.timeScale);
 		Assert.True(Logged("destroyBanners") && play.loading_screen.activeSelf);
 		Assert.False(play.gp_1.activeSelf || play.objective_dailoug.activeSelf);
+		Input.SetKey(KeyCode.Escape, true);
+		Engine.Frames(1);
+		Assert.True(GameObject.Find("GP") != null && !play.pause_dailoug.activeSelf && Time.timeScale == 1);
 		Engine.Run(0.5f);
 		Assert.False(play.loading_screen.activeSelf);
 		Assert.Equal("Player", GameObject.Find("traffic car").GetComponent<TrafficSystemVehicle>().my_car_name);
