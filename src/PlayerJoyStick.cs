@@ -152,6 +152,7 @@ public class PlayerJoyStick : MonoBehaviour
 						}
 						
 						if (isJoyStickTouched && Input.touchCount > 0) {
+								touchToWatch = Mathf.Min (touchToWatch, Input.touchCount - 1); // an earlier finger lifted
 								if (Input.GetTouch (touchToWatch).position.x < Screen.width / 4) {
 										joyTrans.position = moveJoyStick ();
 										moveHorseWithRotation ();

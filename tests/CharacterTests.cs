@@ -58,6 +58,11 @@ public class CharacterTests : World
 		Engine.Frames(5);
 		Assert.True(joy.isJoyStickTouched);
 		Assert.NotEqual(before, player.position);
+		before = player.position;
+		Input.SetTouches(Finger(150, 200));
+		Engine.Frames(5);
+		Assert.True(joy.isJoyStickTouched);
+		Assert.NotEqual(before, player.position);
 		Input.SetTouches();
 		Engine.Frames(1);
 		joy.isJumping_call_anim();
