@@ -98,7 +98,7 @@ public class EnablingFly : MonoBehaviour {
 		Car.GetComponent<accelerometerwithtilt>().enabled = true;
 		Car.GetComponent<accelerometerwithtilt>().AccelerometerControls();
 		Car.GetComponent<accelerometerwithtilt>().TakeOff();
-		StartCoroutine(set_wingopen());
+		StartCoroutine("set_wingopen");
 		landingbutton.SetActive(true);
 		
 	}	
@@ -162,6 +162,7 @@ public class EnablingFly : MonoBehaviour {
 	
 	public void Enable_simple_car()
 	{
+		StopCoroutine("set_wingopen");
 		StartCoroutine(Wait1());
 
 			Car_body.GetComponent<Animator>().SetBool("isin",true);

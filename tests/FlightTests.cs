@@ -76,6 +76,14 @@ public class FlightTests : World
 		Assert.Equal(100f, car.rigidbody.mass);
 		Assert.Equal(1f, car.rigidbody.drag);
 		Assert.Equal(4f, car.rigidbody.angularDrag);
+		fly.Enable_simple_car();
+		Engine.Run(20.3f);
+		Assert.False(fly.WingOpen);
+		car.rigidbody.velocity = new Vector3(0, 0, 12);
+		Engine.Frames(2);
+		Assert.True(fly.Flying_button.interactable);
+		fly.Switch();
+		Engine.Run(4.1f);
 		Engine.Run(19.8f);
 		Assert.False(fly.WingOpen);
 		Engine.Run(0.3f);
