@@ -345,8 +345,7 @@ public class accelerometer : MonoBehaviour {
 	
 		DroneMovementHandler ();
 
-		// Inside the ±0.06 dead zone neither branch runs, so the last left/right flag stays set;
-		// only the two flags both being false reset the bank.
+		// Inside the ±0.06 dead zone both flags are cleared, so the bank eases back to level.
 		if(CnControls.CnInputManager.GetAxis("Horizontal") > 0.06)
 		{
 			isRightPressed=true;
@@ -356,6 +355,11 @@ public class accelerometer : MonoBehaviour {
 		{
 			isRightPressed=false;
 			isLeftPressed=true;
+		}
+		else
+		{
+			isRightPressed=false;
+			isLeftPressed=false;
 		}
 
 

@@ -345,8 +345,7 @@ public class accelerometerwithtilt : MonoBehaviour {
 		DroneMovementHandler();
 
 
-        // Dead zone of ±0.06. Inside it the last side flag stays set, so the side only flips once
-        // tilt crosses the other threshold.
+        // Dead zone of ±0.06. Inside it both side flags are cleared, which levels the bank.
         if (Input.acceleration.x > 0.06)
         {
             isRightPressed = true;
@@ -357,6 +356,11 @@ public class accelerometerwithtilt : MonoBehaviour {
         {
             isRightPressed = false;
             isLeftPressed = true;
+        }
+        else
+        {
+            isRightPressed = false;
+            isLeftPressed = false;
         }
 
       
@@ -784,8 +788,7 @@ public class accelerometerwithtilt : MonoBehaviour {
             }
         }
 
-        // Update never clears both flags, so this levelling only runs before the first tilt leaves
-        // the dead zone. It removes one degree of bank per frame.
+        // With the tilt in the dead zone, this levelling removes one degree of bank per frame.
         if(!isRightPressed && !isLeftPressed)
         {
             TurnVal = 0f;

@@ -167,6 +167,9 @@ public class FlightTests : World
 		Input.SetAxis("Horizontal", 1f);
 		Engine.Frames(60);
 		Assert.True(craft.RotationZ < -30 && craft.TurnVal > 1.5f);
+		Input.SetAxis("Horizontal", 0);
+		Engine.Frames(80);
+		Assert.True(craft.RotationZ == 0 && craft.TurnVal == 0);
 	}
 
 	[Fact]
@@ -235,6 +238,9 @@ public class FlightTests : World
 		Input.acceleration = new Vector3(1f, 0, 0);
 		Engine.Frames(60);
 		Assert.True(craft.RotationZ < -30 && craft.TurnVal > 1.5f);
+		Input.acceleration = Vector3.zero;
+		Engine.Frames(80);
+		Assert.True(craft.RotationZ == 0 && craft.TurnVal == 0);
 	}
 
 	[Fact]
