@@ -76,7 +76,7 @@ public class PlaneCollisionDetection : MonoBehaviour {
 		// This matches ParkingSpot by tag, while OnTriggerEnter matches it by name.
 		if (!other.transform.tag.Equals ("ParkingSpot")) {
 			collisionTimer += 1 * Time.deltaTime;
-			if (collisionTimer == 2) {
+			if (collisionTimer >= 2 && collisionTimer - Time.deltaTime < 2) {
 				GameObject smokelighter = Instantiate (Resources.Load ("Prefab/explosion", typeof(GameObject))) as GameObject;
 				smokelighter.transform.position = transform.root.position;
 				smokelighter.transform.SetParent(transform);

@@ -327,6 +327,12 @@ public class LevelTests : World
 		Assert.True(help.activeSelf);
 		Engine.Run(5.05f);
 		Assert.False(help.activeSelf);
+		plane.levelFailDialog.SetActive(false);
+		Collider tree = With<Collider>("tree");
+		for (int i = 0; i < 110; i++) { plane.SendMessage("OnTriggerStay", tree); Engine.Frames(1); }
+		Assert.Equal(2, plane.transform.childCount);
+		Engine.Run(1.85f);
+		Assert.True(plane.levelFailDialog.activeSelf);
 		Collider spot = With<Collider>("ParkingSpot");
 		spot.transform.position = new Vector3(10, 0, 5);
 		spot.transform.eulerAngles = new Vector3(0, 30, 0);
