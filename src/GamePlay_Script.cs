@@ -93,7 +93,7 @@ public class GamePlay_Script : MonoBehaviour
 
 	void Update ()
 	{
-		if(Input.GetKeyDown(KeyCode.Escape) && !loading_screen.activeSelf)
+		if(Input.GetKeyDown(KeyCode.Escape) && !loading_screen.activeSelf && !level_complete_or_fail_event)
 		{
 			pause_game_play();
 		}

@@ -116,6 +116,9 @@ public class LevelTests : World
 		Assert.True(play.level_fail.activeSelf && GameObject.Find("Level_fail").audio.isPlaying);
 		Assert.False(GameObject.Find("GP") != null || ButtonsShown);
 		Assert.True(Logged("Handheld.Vibrate") && Time.timeScale < 0.001f);
+		Input.SetKey(KeyCode.Escape, true);
+		Engine.Frames(1);
+		Assert.False(play.pause_dailoug.activeSelf);
 		play.level_fail_dailoug();
 		play.level_complete_dailoug();
 		Assert.Equal(1, Count("getInterestitial GamePlay"));
