@@ -108,7 +108,7 @@ public class PlayerJoyStickMouse : MonoBehaviour
 	
 	void Update ()
 	{
-		if (Input.GetKey (KeyCode.Space))
+		if (Input.GetKeyDown (KeyCode.Space))
 		{
 			isJumping_call_anim();
 			

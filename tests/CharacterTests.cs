@@ -97,11 +97,13 @@ public class CharacterTests : World
 		Assert.False(joy.isJoyStickTouched);
 		Assert.Equal(new Vector3(0.1f, 0.2f, 0), stick.transform.position);
 		Assert.True(player.animation.IsPlaying("idle"));
+		float ground = player.position.y;
 		Input.SetKey(KeyCode.Space, true);
-		Engine.Frames(1);
+		Engine.Frames(10);
 		Input.SetKey(KeyCode.Space, false);
 		Assert.True(player.animation.IsPlaying("Jump"));
 		Engine.Run(1.1f);
+		Assert.Equal(ground + 0.67f, player.position.y, 3);
 		Input.SetKey(KeyCode.D, true);
 		Engine.Frames(1);
 		Input.SetKey(KeyCode.D, false);
