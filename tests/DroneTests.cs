@@ -144,9 +144,9 @@ public class DroneTests : World
 			DroneLevel(1);
 			complete.LevelCompleted();
 			Engine.Run(1.05f);
+			Assert.Equal(1, Count("getInterestitial GamePlay"));
 			Time.timeScale = 1;
 		}
-		Assert.Equal(1, Count("getInterestitial GamePlay"));
 		for (int i = 0; i < 2; i++)
 		{
 			DroneLevel(1);
