@@ -204,6 +204,7 @@ public class Main_Menu_Script : MonoBehaviour,  TorlaRa.IinAppPurchaseEvents{
 	void OnApplicationPause(bool isPaused) 
 	{
 		SelteMex.MelrovikAds.onApplicationPause (isPaused);
+		onApplicationResume (!isPaused);
 	}
 	
 	void onApplicationResume(bool isPaused) 
