@@ -107,7 +107,7 @@ public class LSS_Script : MonoBehaviour, TorlaRa.IinAppPurchaseEvents {
 	public void ShowBestTime()
 	{
 		for (int i = 0; i < 12; i++) {
-			bestTime[i].text = PlayerPrefs.GetInt("BestTime"+(i+1),80).ToString();
+			bestTime[i].text = PlayerPrefs.GetInt("BestTime"+(i+1),90).ToString();
 		}
 	}
 	#endregion Unlock/Show Activities

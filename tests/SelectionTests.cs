@@ -188,7 +188,7 @@ public class SelectionTests : World
 		Assert.True(hangar.DronesLocked[2].activeSelf);
 		Assert.False(hangar.LevelsLocked[2].activeSelf);
 		Assert.True(hangar.LevelsBestTime[2].activeSelf && hangar.LevelsLocked[3].activeSelf);
-		Assert.Equal("80", hangar.bestTime[0].text);
+		Assert.Equal("90", hangar.bestTime[0].text);
 		Assert.Equal("45", hangar.bestTime[1].text);
 		Assert.Equal("24", hangar.TotalGems.text);
 		Assert.True(hangar.UnlockAllLevelsButton.activeSelf && hangar.UnlockAllDronesButton.activeSelf);
