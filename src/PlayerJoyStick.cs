@@ -215,7 +215,7 @@ public class PlayerJoyStick : MonoBehaviour
 	
 	public void runWalkAnim(int animIndexX)
 	{
-		previous_State_ani = AnimationClipsIdle [animIndex];
+		previous_State_ani = AnimationClipsWalk [animIndexX];
 		if (!isJumping && !isAttacking)
 			player.animation.Play (AnimationClipsWalk [animIndexX]);
 	}
