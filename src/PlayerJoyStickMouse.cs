@@ -182,7 +182,12 @@ public class PlayerJoyStickMouse : MonoBehaviour
 		
 		if (isJoyStickTouched)
 		{
-			if (Input.mousePosition.x<Screen.width/4)
+			float X = Input.mousePosition.x;
+			if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer)
+			{
+				X = TouchPosition.x;
+			}
+			if (X<Screen.width/4)
 			{
 				joyTrans.position = moveJoyStick();
 				moveHorseWithRotation();
