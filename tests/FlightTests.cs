@@ -83,8 +83,7 @@ public class FlightTests : World
 		Engine.Frames(2);
 		Assert.True(fly.Flying_button.interactable);
 		fly.Switch();
-		Engine.Run(4.1f);
-		Engine.Run(19.8f);
+		Engine.Run(23.9f);
 		Assert.False(fly.WingOpen);
 		Engine.Run(0.3f);
 		Assert.True(fly.WingOpen);
