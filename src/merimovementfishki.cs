@@ -19,7 +19,7 @@ public class merimovementfishki : MonoBehaviour {
     public float speed;
 
     //private var, dont need to touch
-    private float ding;
+    private float direction;
 
     //reset position if needed
     public Transform pos;
@@ -29,10 +29,10 @@ public class merimovementfishki : MonoBehaviour {
         if (positive == true) {
             // Direction sign multiplies the step, so speed itself stays a magnitude; a negative
             // speed flips the chosen direction again.
-            ding = 1;
+            direction = 1;
         } else {
         //negative direction
-            ding = -1;
+            direction = -1;
         }
     }
 
@@ -40,8 +40,7 @@ public class merimovementfishki : MonoBehaviour {
     void OnEnable() {
         // Needs pos assigned in the inspector; it runs before Start, so the reset happens even on
         // the very first enable.
-        Vector3 posM = pos.position;
-        gameObject.transform.position = posM;
+        gameObject.transform.position = pos.position;
     }
 
 
@@ -51,13 +50,13 @@ public class merimovementfishki : MonoBehaviour {
         if (x == true) {
             // Translate moves in the object's own local axes, so a rotated creature swims along
             // its turned axis, at speed units per second.
-            transform.Translate(ding * Time.deltaTime * speed, 0, 0);
+            transform.Translate(direction * Time.deltaTime * speed, 0, 0);
         } else if (y == true) {
         //move y
-            transform.Translate(0, ding * Time.deltaTime * speed, 0);
+            transform.Translate(0, direction * Time.deltaTime * speed, 0);
         } else {
         //move z
-            transform.Translate(0, 0, ding * Time.deltaTime * speed);
+            transform.Translate(0, 0, direction * Time.deltaTime * speed);
         }
     } //update
 }
