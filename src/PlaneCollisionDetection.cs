@@ -22,9 +22,9 @@ public class PlaneCollisionDetection : MonoBehaviour {
 		// so the explosion can be seen.
 		if (!collision.transform.tag.Equals ("Road"))
 		{
-			GameObject smokelighter = Instantiate(Resources.Load("Prefab/explosion", typeof(GameObject))) as GameObject;
-			smokelighter.transform.position = transform.root.position;
-			smokelighter.transform.SetParent(transform);
+			GameObject explosion = Instantiate(Resources.Load("Prefab/explosion", typeof(GameObject))) as GameObject;
+			explosion.transform.position = transform.root.position;
+			explosion.transform.SetParent(transform);
 			StartCoroutine(ShowLevelFailDialog(3f));
 		}
 		else if (collision.transform.tag.Equals ("Road")) {
@@ -77,9 +77,9 @@ public class PlaneCollisionDetection : MonoBehaviour {
 		if (!other.transform.tag.Equals ("ParkingSpot")) {
 			collisionTimer += 1 * Time.deltaTime;
 			if (collisionTimer >= 2 && collisionTimer - Time.deltaTime < 2) {
-				GameObject smokelighter = Instantiate (Resources.Load ("Prefab/explosion", typeof(GameObject))) as GameObject;
-				smokelighter.transform.position = transform.root.position;
-				smokelighter.transform.SetParent(transform);
+				GameObject explosion = Instantiate (Resources.Load ("Prefab/explosion", typeof(GameObject))) as GameObject;
+				explosion.transform.position = transform.root.position;
+				explosion.transform.SetParent(transform);
 					StartCoroutine (ShowLevelFailDialog(2f));
 				}
 		}
