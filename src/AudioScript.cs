@@ -86,65 +86,65 @@ public class AudioScript : MonoBehaviour
 	/// Codes: 0 tiger attack, 1 crocodile, 2 eating, 3 level complete, 4 level fail, -1 background
 	/// music. Codes 5 to 15 are the sounds below. Any other code does nothing.
 	/// </summary>
-	public void playMusic(int animation)
+	public void playMusic(int sound)
 	{
 
 		// Most codes skip the sound if it is already playing. Code 2 and -1 restart it instead.
 		if(StaticVariables.soundsEnabled)
 		{
-			if(animation == 0 && !tigerAttackSource.isPlaying)
+			if(sound == 0 && !tigerAttackSource.isPlaying)
 			{
 				tigerAttackSource.Play();
 			}
-			else if(animation == 1 && !CrocodileAttackSource.isPlaying)
+			else if(sound == 1 && !CrocodileAttackSource.isPlaying)
 			{
 				CrocodileAttackSource.Play();
 			}
-			else if(animation == 3 && !LevelCompleteSource.isPlaying)
+			else if(sound == 3 && !LevelCompleteSource.isPlaying)
 			{
 				LevelCompleteSource.Play();
 			}
-			else if(animation == 4 && !LevelFailSource.isPlaying)
+			else if(sound == 4 && !LevelFailSource.isPlaying)
 			{
 				LevelFailSource.Play();
 			}
-			else if(animation == 2)
+			else if(sound == 2)
 			{
 				eatingSource.Play();
 			}
-			else if(animation == -1)
+			else if(sound == -1)
 			{
 				bgMusicAudioSource.Play();
 			}
-			else if(animation == 5)
+			else if(sound == 5)
 			{				
 				if(!tigerDeathSource.isPlaying)
 				{
 					tigerDeathSource.Play();
 				}
 			}
-			else if(animation == 6)
+			else if(sound == 6)
 			{				
 				if(!smallAttackSource.isPlaying)
 				{
 					smallAttackSource.Play();
 				}
 			}
-			else if(animation == 7)
+			else if(sound == 7)
 			{				
 				if(!runSource.isPlaying)
 				{
 					runSource.Play();
 				}
 			}
-			else if(animation == 8)
+			else if(sound == 8)
 			{				
 				if(!waterSplashSource.isPlaying)					
 				{
 					waterSplashSource.Play();
 				}
 			}
-			else if(animation == 9)
+			else if(sound == 9)
 			{				
 				// crashSource is only used when it is not null.
 				if(crashSource != null && !crashSource.isPlaying)
@@ -152,35 +152,35 @@ public class AudioScript : MonoBehaviour
 					crashSource.Play();
 				}
 			}
-			else if(animation == 11)
+			else if(sound == 11)
 			{
 				if(!HowlingSource.isPlaying)
 				{
 					HowlingSource.Play();
 				}
 			}
-			else if(animation == 12)
+			else if(sound == 12)
 			{
 				if(!DeerDeathSource.isPlaying)
 				{
 					DeerDeathSource.Play();
 				}
 			}
-			else if(animation == 14)
+			else if(sound == 14)
 			{
 				if(!HorseDeathSource.isPlaying)
 				{
 					HorseDeathSource.Play();
 				}
 			}
-			else if(animation == 15)
+			else if(sound == 15)
 			{
 				if(!ZebraDeathSource.isPlaying)
 				{
 					ZebraDeathSource.Play();
 				}
 			}
-			else if(animation == 13)
+			else if(sound == 13)
 			{
 				if(!ElephantSource.isPlaying)
 				{
@@ -188,7 +188,7 @@ public class AudioScript : MonoBehaviour
 				}
 			}
 		}
-		else if(animation == -2)
+		else if(sound == -2)
 		{
 			bgMusicAudioSource.Stop();
 		}
