@@ -38,7 +38,7 @@ public class GamePlay_Script : MonoBehaviour
 
 	public int length_loading_game_object;
 
-	private AudioListener[] audio;
+	private AudioListener[] audioListeners;
 	private TrafficSystemVehicle[] tsv;
 
 	public string my_vehicle_tag;
@@ -160,7 +160,7 @@ public class GamePlay_Script : MonoBehaviour
 
 		// Pause and resume toggle only the listeners found here. The array is filled only after
 		// the loading animation ends.
-		audio=FindObjectsOfType (typeof(AudioListener)) as AudioListener[];
+		audioListeners=FindObjectsOfType (typeof(AudioListener)) as AudioListener[];
 
 		loading_screen.SetActive(false);
 
@@ -273,7 +273,7 @@ public class GamePlay_Script : MonoBehaviour
 		MelrovikAds.getInterestitial("MainMenu");
 	
 		GP_sound.SetActive (false);
-		foreach (AudioListener a in audio) {
+		foreach (AudioListener a in audioListeners) {
 						a.enabled = false;//stop game sound.
 				}
 		hide_all_game_play_buttons ();
@@ -293,7 +293,7 @@ public class GamePlay_Script : MonoBehaviour
 		MelrovikAds.getInterestitial("MainMenu");
 		
 
-		foreach (AudioListener a in audio) {
+		foreach (AudioListener a in audioListeners) {
 						a.enabled = true;//resume game sound.
 				}
 
