@@ -219,14 +219,14 @@ public class GamePlay_Script : MonoBehaviour
 		
 		objective_dailoug.SetActive (false);
 		// The buttons come back 0.3 s after the dialog closes.
-		StartCoroutine (disable_game_play_buttons_on_start (0.3f));
+		StartCoroutine (show_game_play_buttons_after (0.3f));
 
 	}
 
-	IEnumerator disable_game_play_buttons_on_start(float disable_time)
+	IEnumerator show_game_play_buttons_after(float delay)
 	{
 		
-		yield return new WaitForSeconds(disable_time);
+		yield return new WaitForSeconds(delay);
 		
 		show_all_game_play_buttons ();   
 		
