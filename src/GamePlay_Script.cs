@@ -532,37 +532,37 @@ public class GamePlay_Script : MonoBehaviour
 		{
 
 			displayAdsOnce=true;
-			int a= PlayerPrefs.GetInt ("Ads");
-			if (a % 5 == 0) {
+			int adCount= PlayerPrefs.GetInt ("Ads");
+			if (adCount % 5 == 0) {
 					MelrovikAds.getInterestitial("GamePlay");
 					MelrovikAds.logScreen ("Admob Interstitial");
 					Debug.Log ("Admob Interstitial");
-					a++;
-					PlayerPrefs.SetInt ("Ads", a);
-			} else if (a % 5 == 1) {
+					adCount++;
+					PlayerPrefs.SetInt ("Ads", adCount);
+			} else if (adCount % 5 == 1) {
 					MelrovikAds.getInterestitial ("GamePlay1");
 					Debug.Log ("Chartboost Interstitial");
 					MelrovikAds.logScreen ("Chartboost Interstitial");
-					a++;
-					PlayerPrefs.SetInt ("Ads", a);
-			} else if (a % 5 == 2) {
+					adCount++;
+					PlayerPrefs.SetInt ("Ads", adCount);
+			} else if (adCount % 5 == 2) {
 					MelrovikAds.getInterestitial("GamePlay2");
 					MelrovikAds.logScreen ("Admob Interstitial");
 					Debug.Log ("Admob Interstitial");
-					a++;
-					PlayerPrefs.SetInt ("Ads", a);
-			} else if (a % 5 == 3) {
+					adCount++;
+					PlayerPrefs.SetInt ("Ads", adCount);
+			} else if (adCount % 5 == 3) {
 					MelrovikAds.getInterestitial ("GamePlay3");
 					MelrovikAds.logScreen ("Chartboost Interstitial");
 					Debug.Log ("Chartboost Interstitial");
-					a++;
-					PlayerPrefs.SetInt ("Ads", a);
-			} else if (a % 5 == 4) {
+					adCount++;
+					PlayerPrefs.SetInt ("Ads", adCount);
+			} else if (adCount % 5 == 4) {
 					MelrovikAds.getInterestitial("GamePlay4");
 					MelrovikAds.logScreen ("Admob Interstitial");
 					Debug.Log ("Admob Interstitial");
-					a++;
-					PlayerPrefs.SetInt ("Ads", a);
+					adCount++;
+					PlayerPrefs.SetInt ("Ads", adCount);
 			}
 		}
 	}
