@@ -82,7 +82,7 @@ public class Main_Menu_Script : MonoBehaviour,  TorlaRa.IinAppPurchaseEvents{
 
         AndroidJavaClass jc = new AndroidJavaClass("com.oas.emailcompose.EmailActivity");
         AndroidJavaObject ajo = jc.CallStatic<AndroidJavaObject>("instance");
-        ajo.Call("sendEmail", new object[4] { AdNetworkID_Android.EMAIL_SUBJECT, "com.example.airstuntsflyingsimulator", AdNetworkID_Android.EMAIL_VERSION, "help@gamestudio.example" });
+        ajo.Call("sendEmail", new object[4] { AdNetworkID_Android.EMAIL_SUBJECT, AdNetworkID_Android.PACKAGE_NAME, AdNetworkID_Android.EMAIL_VERSION, "help@gamestudio.example" });
 
        
 
