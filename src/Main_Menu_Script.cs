@@ -207,9 +207,9 @@ public class Main_Menu_Script : MonoBehaviour,  TorlaRa.IinAppPurchaseEvents{
 		onApplicationResume (!isPaused);
 	}
 	
-	void onApplicationResume(bool isPaused) 
+	void onApplicationResume(bool isResumed) 
 	{ 
-		if (isPaused) 
+		if (isResumed) 
 		{ 
 			SelteMex.MelrovikAds.onApplicationResume (); 
 		} 
