@@ -39,11 +39,9 @@ public class Utils {
 
 	public static void makeMultiresObject(Transform obj){
 		float x = obj.localScale.x;
-		float y = obj.localScale.y;
 
 		// The reference aspect here is 640/960. Only the x scale and the x position get rewritten.
 		float xscale = x * 640 / 960f * Screen.width / Screen.height;
-		float yscale = y * 960 / 640f * Screen.width / Screen.height;
 		
 		obj.localScale = new Vector3(xscale, obj.localScale.y, obj.localScale.z);
 		
