@@ -68,11 +68,11 @@ public class EnablingFly : MonoBehaviour {
 	}
 	void Disable_FylingBUtton()
 	{
-		Flying_button.GetComponent<Button>().interactable = false;
+		Flying_button.interactable = false;
 	}
 	void Enable_FylingBUtton()
 	{
-		Flying_button.GetComponent<Button>().interactable = true;
+		Flying_button.interactable = true;
 	}
 	/// <summary>
 	/// The 4 s wait lets the wing-open animation play before flight physics take over. Mass 100 and
@@ -82,7 +82,6 @@ public class EnablingFly : MonoBehaviour {
 	{
 		
 		yield return new WaitForSeconds(4);
-		Vector3 scale = new Vector3(0.1f,0,0.1f);
 		
 		Car.SendMessage("disable");   //Car node 
 
