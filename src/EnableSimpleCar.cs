@@ -65,7 +65,7 @@ public class EnableSimpleCar : MonoBehaviour {
 	void OnTriggerStay(Collider other) {
 		
 		
-		if (other.gameObject.transform.gameObject.tag == "floor") {
+		if (other.gameObject.tag == "floor") {
 
 			// A car lying upside down on the floor (Z between 170° and 190°) is set upright with a
 			// fixed heading of 90°.
