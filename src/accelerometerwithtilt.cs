@@ -200,15 +200,15 @@ public class accelerometerwithtilt : MonoBehaviour {
             // Lift fades linearly with altitude: full EngineForce at or below y 0, none at
             // EffectiveHeight or above. Example: EffectiveHeight 100, EngineForce 30, y 25 gives
             // 0.75, then 22.5.
-            float A = 1f - Mathf.Clamp(transform.position.y / EffectiveHeight, 0, 1);
+            float force = 1f - Mathf.Clamp(transform.position.y / EffectiveHeight, 0, 1);
 
-            A = Mathf.Lerp(0, EngineForce, A);
+            force = Mathf.Lerp(0, EngineForce, force);
 
             // Multiplying by mass makes the result act as the same acceleration whatever the
             // body's mass.
-            A = A * rigidbody.mass;
+            force = force * rigidbody.mass;
 
-            rigidbody.AddForce(Vector3.up * A);
+            rigidbody.AddForce(Vector3.up * force);
 
         }
 	}
@@ -226,13 +226,13 @@ public class accelerometerwithtilt : MonoBehaviour {
 	/// </summary>
 	void LiftDownProcess( )
 	{
-		float A		= 1f - Mathf.Clamp(transform.position.y/EffectiveHeight , 0 ,1);
+		float force		= 1f - Mathf.Clamp(transform.position.y/EffectiveHeight , 0 ,1);
 
-		A			= Mathf.Lerp(0, EngineForce, A);
+		force			= Mathf.Lerp(0, EngineForce, force);
 
-		A			= A * rigidbody.mass;
+		force			= force * rigidbody.mass;
 		
-		rigidbody.AddForce(Vector3.down*A);
+		rigidbody.AddForce(Vector3.down*force);
  	}
 
 	/// <summary>
